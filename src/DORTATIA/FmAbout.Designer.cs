@@ -1,4 +1,4 @@
-namespace DORTATIA {
+namespace WM {
     partial class FmAbout {
         private System.ComponentModel.IContainer components = null;
 

@@ -1,4 +1,4 @@
-namespace DORTATIA;
+namespace WM;
 public partial class FmAbout : Form
 {
     public FmAbout()

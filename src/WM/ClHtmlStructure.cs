@@ -175,7 +175,7 @@ namespace WM
         {
             var text = getHtmlInnerText();
             var matches = Regex.Matches(text, pattern);
-            return matches.ToList<Match>();
+            return matches.Cast<Match>().ToList();
         }
 
         public List<Match> getMatchesRecursivelyRegex(string pattern)

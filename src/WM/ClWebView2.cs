@@ -168,13 +168,11 @@ namespace WM
                 // Recording the URL only on success is what checkOpenedUrl compares against; after
                 // a redirect this holds the final URL, not the requested one.
                 navigatingUrl = webView.Source.ToString();
-                // SetResult throws if a second completion arrives for the same source, for example
-                // from a frame or redirect, before navigate replaces it.
-                navigateTcs?.SetResult(true);
+                navigateTcs?.TrySetResult(true);
             }
             else
             {
-                navigateTcs?.SetResult(false);
+                navigateTcs?.TrySetResult(false);
             }
         }
 
@@ -223,7 +221,9 @@ namespace WM
         {
             if (coreLoadResult == false)
             {
-                throw new InvalidOperationException(ExMessageCoreLoad);
+                InvalidOperationException ex = new InvalidOperationException(ExMessageCoreLoad);
+                ex.Data[nameof(PreProcessing)] = PreProcessing.CoreLoad.ToString();
+                throw ex;
             }
 
             // イベント検出クラスの割り当て
@@ -454,7 +454,7 @@ namespace WM
             htmlStructure = null;
 
             // URL可視化
-            if (!await tryNavigate(title, url, delayTime))
+            if (!await tryNavigate(title, url, timeout))
             {
                 return false;
             }
