@@ -43,7 +43,8 @@ namespace Microsoft.Web.WebView2.Core
         internal static async Task<CoreWebView2> startAsync(CoreWebView2Environment environment, SynchronizationContext context)
         {
             Directory.CreateDirectory(environment.userDataFolder);
-            var info = new ProcessStartInfo(environment.browserExecutable,
+            // setpriv ends the browser with this program, even when it is killed.
+            var info = new ProcessStartInfo("setpriv", "--pdeathsig KILL -- \"" + environment.browserExecutable + "\" " +
                 "--headless --no-sandbox --disable-gpu --disable-quic --no-first-run --disable-background-networking " +
                 "--disable-component-update --disable-sync --remote-debugging-port=0 " +
                 "\"--user-data-dir=" + environment.userDataFolder + "\" about:blank")
