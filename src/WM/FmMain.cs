@@ -51,7 +51,10 @@ namespace WM
             }
             vmMaintenance.removeListItemsOlderThan(Define.Today.AddDays(-option.storageDaysMaintenance), false);
 
-            UcRegisterUnit.actionMouseDragStart = selectTitle;
+            // The row is marked on release: Mono remakes a row's window when its border changes,
+            // which would end the drag.
+            UcRegisterUnit.actionMouseDragStart = id => selectedId = id;
+            UcRegisterUnit.actionMouseDragEnd = () => selectTitle(selectedId);
             UcRegisterUnit.actionMoveDragDrop = moveTitle;
             vmMaintenance.ListChanged += (s, e) => updateCalendarMark();
             webView2.statusTextDisplay = addLog;

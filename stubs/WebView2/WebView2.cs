@@ -20,6 +20,10 @@ namespace Microsoft.Web.WebView2.WinForms
             if (CoreWebView2 == null)
             {
                 CoreWebView2 = await CoreWebView2.startAsync(environment, SynchronizationContext.Current);
+                if (IsDisposed)
+                {
+                    CoreWebView2.close();
+                }
             }
         }
 

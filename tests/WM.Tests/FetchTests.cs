@@ -92,15 +92,8 @@ namespace WM.Tests
                 await Task.Delay(300);
 
                 // one line for the first title, then the fetch ends
-                Assert.Single(logText().Split('\n').Where(line => line.Contains("ランタイム")));
+                Assert.Single(logText().Split('\n'), line => line.Contains("ランタイム"));
             }));
-        }
-
-        private static bool isLoaded(FmMain form)
-        {
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            object webView2 = typeof(FmMain).GetField("webView2", flags)!.GetValue(form)!;
-            return (bool)typeof(ClWebView2).GetField("coreLoadResult", flags)!.GetValue(webView2)!;
         }
 
         private static void withoutBrowser(Action test)

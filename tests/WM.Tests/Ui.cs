@@ -74,8 +74,24 @@ namespace WM.Tests
         /// <summary>Closes the window as its close box would and waits until it has saved.</summary>
         public static async Task close(FmMain form)
         {
+            await until(() => isLoaded(form));
             form.Close();
             await until(() => form.IsDisposed);
+            // the browser ends with the program, as a restart would end it
+            ((Control)typeof(ClWebView2).GetField("webView", flags)!.GetValue(webView2(form))!).Dispose();
+        }
+
+        private const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static object webView2(FmMain form)
+        {
+            return typeof(FmMain).GetField("webView2", flags)!.GetValue(form)!;
+        }
+
+        /// <summary>Whether the main window's browser has loaded.</summary>
+        public static bool isLoaded(FmMain form)
+        {
+            return (bool)typeof(ClWebView2).GetField("coreLoadResult", flags)!.GetValue(webView2(form))!;
         }
 
         public static T find<T>(Control parent, string name) where T : Control
