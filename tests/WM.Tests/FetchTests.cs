@@ -16,9 +16,9 @@ namespace WM.Tests
         private const string runtimeMissingCaption = "ランタイムが見つかりません。";
 
         [Fact]
-        public void FetchFindsDatesInTheBodyAfterAClickAndInAFrame()
+        public void FetchFindsDatesInTheBodyAfterAClickInAFrameAndOnTheClickedPage()
         {
-            DateTime d1 = today.AddDays(1), d2 = today.AddDays(2), d3 = today.AddDays(3);
+            DateTime d1 = today.AddDays(1), d2 = today.AddDays(2), d3 = today.AddDays(3), d4 = today.AddDays(4);
             var pages = new Dictionary<string, string>
             {
                 // served after 1.5 s: longer than the 1 s page wait, shorter than the timeout option
@@ -27,6 +27,10 @@ namespace WM.Tests
                     $"'メンテナンス日時 {d2.Month}/{d2.Day}(木) 9:00～未定'; return false;\">メンテナンス予告</a>",
                 ["/frame"] = "<p>お知らせ</p><iframe src='/inner'></iframe>",
                 ["/inner"] = $"<p>メンテナンス日時 {d3:yyyy/MM/dd} 12:00～13:30</p>",
+                // the click loads another page, which completes a second navigation
+                ["/jump"] = "<a href='/target'>詳細はこちら</a>",
+                ["/target"] = $"<p>メンテナンス日時 {d4.Month}月{d4.Day}日 14:00～16:00</p>",
+                ["/bad"] = "<p>メンテナンス日時 2/30 10:00～11:00</p>",
                 ["/none"] = "<p>メンテナンス日時</p><p>未定です</p>",
             };
             using var server = new PageServer(pages);
@@ -36,6 +40,8 @@ namespace WM.Tests
                 addTitle(form, "Body", server.url("/body"), "メンテナンス日時", "■");
                 addTitle(form, "Click", server.url("/click"), "メンテナンス日時", "●", "メンテナンス予告");
                 addTitle(form, "Frame", server.url("/frame"), "メンテナンス日時", "◆");
+                addTitle(form, "Jump", server.url("/jump"), "メンテナンス日時", "▼", "詳細はこちら");
+                addTitle(form, "Bad", server.url("/bad"), "メンテナンス日時", "★");
                 addTitle(form, "None", server.url("/none"), "メンテナンス日時", "▲");
                 menu(form, "toolStripMenuItemLog");
                 await until(() => isLoaded(form));
@@ -47,11 +53,14 @@ namespace WM.Tests
                 Assert.Equal(new[] { "■" }, marks(form, d1));
                 Assert.Equal(new[] { "●" }, marks(form, d2));
                 Assert.Equal(new[] { "◆" }, marks(form, d3));
+                Assert.Equal(new[] { "▼" }, marks(form, d4));
                 Assert.Equal(new[] { "Body 10:00 ～ 15:00" }, details(form, d1));
                 Assert.Equal(new[] { "Click 09:00 ～ 未定" }, details(form, d2));
                 Assert.Equal(new[] { "Frame 12:00 ～ 13:30" }, details(form, d3));
                 Assert.Contains("[Click]：クリックに成功しました。", logText());
                 Assert.Contains("[Click]：DOMの変更を検出しました。", logText());
+                // a date that is no day is logged, and the next title is fetched
+                Assert.Contains("[Bad]：メンテナンス日時が日付になりませんでした。", logText());
             });
         }
 
