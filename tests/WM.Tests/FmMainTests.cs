@@ -1,4 +1,3 @@
-using System.IO;
 using static WM.Tests.Ui;
 
 namespace WM.Tests
