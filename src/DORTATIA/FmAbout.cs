@@ -64,7 +64,7 @@ public partial class FmAbout : Form
 
     private string separatorString(TextBox tb)
     {
-        int w = TextRenderer.MeasureText("-", tb.Font).Width;
+        int w = TextRenderer.MeasureText("-", tb.Font, Size.Empty, TextFormatFlags.NoPadding).Width;
         // The count is the client width divided by one dash's width, truncated so the line never
         // wraps. For example, a 595 px client area with a 7 px dash gives 85 dashes.
         int n = tb.ClientSize.Width / w;

@@ -101,11 +101,10 @@ namespace WM
                 {
                     part += $"#{id}"; // IDがある場合は "#class-id"
                 }
-                else if (!string.IsNullOrEmpty(htmlClass))
+                else if (!string.IsNullOrWhiteSpace(htmlClass))
                 {
-                    // Only the first class is used, so a leading space in the attribute gives an
-                    // empty class name.
-                    part += $".{htmlClass.Split(' ')[0]}"; // 最初のクラス名を使用
+                    // Only the first class is used; any white space separates class names.
+                    part += $".{htmlClass.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)[0]}"; // 最初のクラス名を使用
                 }
 
                 // 今の要素を先頭に追加し、親へ進む

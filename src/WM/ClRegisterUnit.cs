@@ -51,9 +51,8 @@ namespace WM
             dateSearchText = register.dateSearchText;
             clickChecked = register.clickChecked;
             clickText = register.clickText;
-            // The mark is shared with the source unit, so changing its text or colour changes
-            // both.
-            mark = register.mark;
+            // The copy gets its own mark, so changing its text or colour leaves the source unit's.
+            mark = new ClMark(register.mark.text, register.mark.color);
         }
 
         public void saveUnitBinary(BinaryWriter writer)

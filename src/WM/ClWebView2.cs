@@ -350,6 +350,12 @@ namespace WM
                 statusTextDisplay?.Invoke("[" + title + "]：タイムアウト：URLを開けませんでした。");
                 return false;
             }
+            // ページを開けなかった（通信エラー等）
+            if (!tcs.Task.Result)
+            {
+                statusTextDisplay?.Invoke("[" + title + "]：URLを開けませんでした。");
+                return false;
+            }
             return true;
         }
 

@@ -102,12 +102,13 @@ namespace WM
 
         private void buttonMarkColor_Click(object sender, EventArgs e)
         {
-            ColorDialog cd = new ColorDialog();
-
-            if (cd.ShowDialog() == DialogResult.OK)
+            using (ColorDialog cd = new ColorDialog())
             {
-                // 変更したフォントの色とコンボボックスを同色に
-                comboBoxMarker.ForeColor = cd.Color;
+                if (cd.ShowDialog() == DialogResult.OK)
+                {
+                    // 変更したフォントの色とコンボボックスを同色に
+                    comboBoxMarker.ForeColor = cd.Color;
+                }
             }
         }
 

@@ -33,11 +33,10 @@ namespace WM
             string cacheDir = Path.Combine("cache");
             if (Directory.Exists(cacheDir))
             {
-                // Integer division runs before the double conversion, so sizes round down to whole
-                // MB; 1.9 MB of files shows as "1 MB".
-                double share = new DirectoryInfo(cacheDir).EnumerateFiles("*", SearchOption.AllDirectories).Sum(file => file.Length) / 1024 / 1024;
+                // Divided as a double, so 1.9 MB of files shows as "1.90 MB".
+                double share = new DirectoryInfo(cacheDir).EnumerateFiles("*", SearchOption.AllDirectories).Sum(file => file.Length) / 1024.0 / 1024;
 
-                labelCacheSize.Text = $"{share.ToString()} MB";
+                labelCacheSize.Text = $"{share.ToString("F2")} MB";
             }
         }
 

@@ -83,7 +83,10 @@ namespace WM
 
         public void clearFlowLayoutPanelMark()
         {
-            this.flowLayoutPanelIcon.Controls.Clear();
+            while (this.flowLayoutPanelIcon.Controls.Count > 0)
+            {
+                this.flowLayoutPanelIcon.Controls[0].Dispose();
+            }
         }
     }
 }

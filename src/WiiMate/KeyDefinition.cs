@@ -69,17 +69,17 @@ namespace WiiMate
             keyStringMap[VirtualKeyCode.MENU] = "[Alt]"; // /* ALT key */
             keyStringMap[VirtualKeyCode.PAUSE] = "[Pause]"; // /* PAUSE key */
             keyStringMap[VirtualKeyCode.CAPITAL] = "[CapsLock]"; // /* CAPS LOCK key */
-            keyStringMap[VirtualKeyCode.KANA] = "[かな]"; // /* IME Kana mode */
             // In the Windows virtual-key set, KANA, HANGEUL and HANGUL share one value, and KANJI
             // and HANJA share another. Each indexer assignment replaces the text of the earlier
-            // one, so the last line of each group sets the displayed text. The indexer is used
-            // instead of Add, which would throw on the repeated key.
+            // one, so the last line of each group, the Japanese one, sets the displayed text. The
+            // indexer is used instead of Add, which would throw on the repeated key.
             keyStringMap[VirtualKeyCode.HANGEUL] = "[HANGEUL]"; // /* IME Hangeul mode */
             keyStringMap[VirtualKeyCode.HANGUL] = "[HANGUL]"; // /* IME Hangul mode */
+            keyStringMap[VirtualKeyCode.KANA] = "[かな]"; // /* IME Kana mode */
             keyStringMap[VirtualKeyCode.JUNJA] = "[JUNJA]"; // /* IME Junja mode */
             keyStringMap[VirtualKeyCode.FINAL] = "[FINAL]"; // /* IME Final mode */
-            keyStringMap[VirtualKeyCode.KANJI] = "[漢字]"; // /* IME Hanja mode */
             keyStringMap[VirtualKeyCode.HANJA] = "[HANJA]"; // /* IME Hanja mode */
+            keyStringMap[VirtualKeyCode.KANJI] = "[漢字]"; // /* IME Hanja mode */
             keyStringMap[VirtualKeyCode.ESCAPE] = "[Esc]"; // /* ESC key */
             keyStringMap[VirtualKeyCode.CONVERT] = "[変換]"; // /* IME convert */
             keyStringMap[VirtualKeyCode.NONCONVERT] = "[無変換]"; // /* IME nonconvert */

@@ -114,30 +114,31 @@ namespace WiiMate
         //設定ファイルに書き出し
         public void WriteToFile(string filename)
         {
-            // Any failure other than a serialization error is dropped without notice, so a write
-            // to a read-only or missing folder leaves the old file untouched or an empty file
-            // behind.
+            // Every failure is shown to the user; a write to a read-only or missing folder leaves
+            // the old file untouched or an empty file behind.
             try
             {
                 // FileMode.Create truncates an existing file, so the old settings are lost as soon
                 // as this line runs, even if serialization then fails.
-                FileStream file = new FileStream(filename, System.IO.FileMode.Create);
-                XmlTextWriter writer = new XmlTextWriter(file, Encoding.UTF8);
-                writer.Formatting = Formatting.Indented;
-                DataContractSerializer ds = new DataContractSerializer(typeof(WiiInputDefinition));
-                ds.WriteObject(writer, this);
-                // The writer is closed before the stream so its buffered XML is flushed into the
-                // file first.
-                writer.Close();
-                file.Close();
+                using (FileStream file = new FileStream(filename, System.IO.FileMode.Create))
+                using (XmlTextWriter writer = new XmlTextWriter(file, Encoding.UTF8))
+                {
+                    writer.Formatting = Formatting.Indented;
+                    DataContractSerializer ds = new DataContractSerializer(typeof(WiiInputDefinition));
+                    ds.WriteObject(writer, this);
+                    // The writer is closed before the stream so its buffered XML is flushed into the
+                    // file first.
+                    writer.Close();
+                    file.Close();
+                }
             }
             catch (SerializationException e)
             {
                 MessageBox.Show("定義ファイルの書き込みに失敗しました。" + e.Message);
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                MessageBox.Show("定義ファイルの書き込みに失敗しました。" + e.Message);
             }
         }
 

@@ -58,13 +58,15 @@ namespace WiiMate
 			}
 			catch (ApplicationException)
 			{
+				throw;
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 
-			// The polling thread is started even if connecting failed above, because those
-			// exceptions are swallowed.
+			// The polling thread is started only once connecting succeeded; a failure above is
+			// passed on to the caller.
 			joystickThread = new Thread(checkJoySticks);
 			joystickThread.Name = "Wiimote Joystick Thread";
 			checkingJoysticksRequested = true;

@@ -33,6 +33,11 @@ namespace WM.Tests
                 ["/none"] = "<p>メンテナンス日時</p><p>未定です</p>",
             };
             using var server = new PageServer(pages);
+            string closed;
+            using (var gone = new PageServer(pages))
+            {
+                closed = gone.url("/");
+            }
             Run(async () =>
             {
                 var form = await open();
@@ -41,6 +46,7 @@ namespace WM.Tests
                 addTitle(form, "Frame", server.url("/frame"), "メンテナンス日時", "◆");
                 addTitle(form, "Jump", server.url("/jump"), "メンテナンス日時", "▼", "詳細はこちら");
                 addTitle(form, "Bad", server.url("/bad"), "メンテナンス日時", "★");
+                addTitle(form, "Down", closed, "メンテナンス日時", "■");
                 addTitle(form, "None", server.url("/none"), "メンテナンス日時", "▲");
                 menu(form, "toolStripMenuItemLog");
                 await until(() => isLoaded(form));
@@ -60,6 +66,9 @@ namespace WM.Tests
                 Assert.Contains("[Click]：DOMの変更を検出しました。", logText());
                 // a date that is no day is logged, and the next title is fetched
                 Assert.Contains("[Bad]：メンテナンス日時が日付になりませんでした。", logText());
+                // a page that can't be opened is logged as such, not as a page check that failed
+                Assert.Contains("[Down]：URLを開けませんでした。", logText());
+                Assert.DoesNotContain("Webページが開かれていません。", logText());
             });
         }
 

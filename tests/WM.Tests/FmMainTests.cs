@@ -51,6 +51,7 @@ namespace WM.Tests
                     new ClMaintenanceUnit(alpha.id, new ClPeriodUnit(today.AddHours(10), today.AddHours(12))).saveUnitBinary);
                 var form = await open();
                 Assert.Equal(new[] { "■" }, marks(form, today));
+                var oldMark = find<FlowLayoutPanel>(day(form, today), "flowLayoutPanelIcon").Controls[0];
 
                 // nothing is selected yet: edit does nothing
                 menu(form, "toolStripMenuItemEdit");
@@ -66,6 +67,8 @@ namespace WM.Tests
                 Assert.Equal(new[] { "Alpha 2" }, titles(form));
                 Assert.Equal("★", find<Label>(rows(form)[0], "labelMark").Text);
                 Assert.Equal(new[] { "★" }, marks(form, today));
+                // the redrawn day lets its old marks go
+                Assert.True(oldMark.IsDisposed);
             });
         }
 

@@ -77,6 +77,18 @@ namespace WM.Tests
         }
 
         [Fact]
+        public void ACopiedTitleKeepsItsOwnMark()
+        {
+            var original = new ClRegisterUnit(Guid.NewGuid());
+            var copy = new ClRegisterUnit(original);
+            copy.mark.text = "★";
+            copy.mark.color = Color.Red;
+
+            Assert.Equal("■", original.mark.text);
+            Assert.Equal(Color.Black, original.mark.color);
+        }
+
+        [Fact]
         public void MaintenanceListAddsAWindowOnlyOnce()
         {
             var start = new DateTime(2026, 12, 16, 10, 0, 0);
