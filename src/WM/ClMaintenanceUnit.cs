@@ -47,7 +47,7 @@ namespace WM
             // yyyy or yy: 年 (4桁 or 2桁)
             // M or MM: 月 (1桁 or 2桁)
             // d or dd: 日 (1桁 or 2桁)
-            var dateCheck = period.startDate.ToString("yyyy/MM/dd");
+            var dateCheck = period.startDate.ToString(Define.DateYMDFormat);
             // Compares against a fixed yyyy/MM/dd form, so 2025/4/2 does not match 2025/04/02.
             if (string.Equals(YMDFormat, dateCheck)) return true;
             return false;

@@ -11,10 +11,10 @@ public partial class FmAbout : Form
         pictureBoxIcon.Image = Properties.Resources.png_icon;
         this.Text = "いつめんちについて";
 
-        labelAppName.Text = "いつめんち";
+        labelAppName.Text = Define.ApplicationTitle;
         labelVersion.Text = "Ver 1.1.1";
         // This must match the URL opened in the click handler.
-        linkLabelUrlBooth.Text = "https://shop.example/items/0000000";
+        linkLabelUrlBooth.Text = Define.DistributionSourceUrlBooth;
         linkLabelUrlVector.Text = "https://downloads.example/person/author.html";
 
         // This is measured in Load, after layout and scaling, so the dashed line matches the box's
@@ -40,7 +40,7 @@ public partial class FmAbout : Form
         // UseShellExecute must be true on .NET 8 for a URL to open in the default browser.
         System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo
         {
-            FileName = "https://shop.example/items/0000000",
+            FileName = Define.DistributionSourceUrlBooth,
             UseShellExecute = true
         };
         System.Diagnostics.Process.Start(psi);

@@ -52,7 +52,7 @@ namespace WM
             /* ------------------------------------
              * マーカーテキスト用コンボボックスの値作成
              * ----------------------------------*/
-            string mark_words = "★●◆■▲▼";
+            string mark_words = Define.MarkersString;
 
             for (int i = 0; i < mark_words.Length; i++)
             {

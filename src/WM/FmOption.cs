@@ -30,7 +30,7 @@ namespace WM
         private void FmOption_Shown(object sender, EventArgs e)
         {
             // Relative path, so the folder resolves against the current working directory.
-            string cacheDir = Path.Combine("cache");
+            string cacheDir = Define.CacheFolderName;
             if (Directory.Exists(cacheDir))
             {
                 // Divided as a double, so 1.9 MB of files shows as "1.90 MB".

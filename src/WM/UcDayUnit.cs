@@ -12,8 +12,8 @@ namespace WM
 
             // Tag holds "yyyy/MM/dd" so isMatchDay can compare it by string equality with a
             // formatted start date.
-            Tag = date.ToString("yyyy/MM/dd");
-            this.labelDate.Text = date.ToString("M/d");
+            Tag = date.ToString(Define.DateYMDFormat);
+            this.labelDate.Text = date.ToString(Define.DateMDFormat);
             // CompareTo uses the full DateTime, so a date carrying a time of day later than
             // Define.Today counts as after it, not equal.
             int result = date.CompareTo(Define.Today);
@@ -60,7 +60,7 @@ namespace WM
         /// </summary>
         public bool isMatchDay(ClMaintenanceUnit maintenance)
         {
-            string unitDate = maintenance.period.startDate.ToString("yyyy/MM/dd");
+            string unitDate = maintenance.period.startDate.ToString(Define.DateYMDFormat);
             if (Equals(Tag, unitDate))
             {
                 return true;

@@ -17,12 +17,12 @@ namespace WM
             this.labelMark.Text = mark.text;
             this.labelMark.ForeColor = mark.color;
             this.labelTitle.Text = title;
-            string start = mu.period.startDate.ToString("HH:mm");
+            string start = mu.period.startDate.ToString(Define.DateHmFormat);
             string end = "";
             // When undecided is non-empty, endDate is ignored; for example start 10:00 gives
             // "10:00 ～ " followed by that text.
             if (string.IsNullOrEmpty(mu.period.undecided)) {
-                end = mu.period.endDate.ToString("HH:mm");
+                end = mu.period.endDate.ToString(Define.DateHmFormat);
             } else {
                 end = mu.period.undecided;
             }
