@@ -199,8 +199,7 @@ namespace WM
             {
                 // CoreWebView2のロードが失敗
                 InvalidOperationException ex = new InvalidOperationException(ExMessageCoreLoad);
-                string name = nameof(PreProcessing);
-                ex.Data[name] = PreProcessing.CoreLoad.ToString();
+                ex.Data[nameof(PreProcessing)] = PreProcessing.CoreLoad.ToString();
                 throw ex;
             }
             // Throws with the PreProcessing stage stored in ex.Data so callers can tell a missing
@@ -209,8 +208,7 @@ namespace WM
             {
                 // 想定したURLが異なる
                 InvalidOperationException ex = new InvalidOperationException(ExMessagePageOpen);
-                string name = nameof(PreProcessing);
-                ex.Data[name] = PreProcessing.PageOpen.ToString();
+                ex.Data[nameof(PreProcessing)] = PreProcessing.PageOpen.ToString();
                 throw ex;
             }
             return true;

@@ -21,13 +21,13 @@ public partial class FmAbout : Form
         // final width in its fixed-pitch font.
         string s = separatorString(textBoxLicense);
         string strLicense = "";
-        strLicense += $"* Microsoft.Web.WebView2" + Environment.NewLine;
+        strLicense += "* Microsoft.Web.WebView2" + Environment.NewLine;
         strLicense += Environment.NewLine;
         strLicense += Properties.Resources.License_WebView2 + Environment.NewLine;
         strLicense += Environment.NewLine;
         strLicense += s + Environment.NewLine;
         strLicense += Environment.NewLine;
-        strLicense += $"* HtmlAgilityPack" + Environment.NewLine;
+        strLicense += "* HtmlAgilityPack" + Environment.NewLine;
         strLicense += Environment.NewLine;
         strLicense += Properties.Resources.License_HtmlAgilityPack;
         textBoxLicense.Text = strLicense;

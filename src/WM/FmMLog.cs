@@ -11,7 +11,7 @@ namespace WM
 
         private void FmMLog_Load(object sender, EventArgs e)
         {
-            Text = $"いつめんち - 取得ログ";
+            Text = "いつめんち - 取得ログ";
         }
 
         private void FmMLog_Shown(object sender, EventArgs e)

@@ -24,19 +24,18 @@ namespace WM
 
         private void FmOption_Load(object sender, EventArgs e)
         {
-            Text = $"いつめんち - 設定";
+            Text = "いつめんち - 設定";
         }
 
         private void FmOption_Shown(object sender, EventArgs e)
         {
             // Relative path, so the folder resolves against the current working directory.
-            string cacheDir = Define.CacheFolderName;
-            if (Directory.Exists(cacheDir))
+            if (Directory.Exists(Define.CacheFolderName))
             {
                 // Divided as a double, so 1.9 MB of files shows as "1.90 MB".
-                double share = new DirectoryInfo(cacheDir).EnumerateFiles("*", SearchOption.AllDirectories).Sum(file => file.Length) / 1024.0 / 1024;
+                double size = new DirectoryInfo(Define.CacheFolderName).EnumerateFiles("*", SearchOption.AllDirectories).Sum(file => file.Length) / 1024.0 / 1024;
 
-                labelCacheSize.Text = $"{share.ToString("F2")} MB";
+                labelCacheSize.Text = $"{size:F2} MB";
             }
         }
 

@@ -61,8 +61,7 @@ namespace WM
 
         public int removeListItems(string id, bool invoke = true)
         {
-            int del;
-            del = list.RemoveAll(item => string.Equals(item.gameId, id));
+            int del = list.RemoveAll(item => string.Equals(item.gameId, id));
             if (del > 0) {
                 if (invoke) {
                     this.ListChanged?.Invoke(this, EventArgs.Empty);
