@@ -30,7 +30,7 @@ namespace WM
 
         public ClPeriodUnit(Match match)
         {
-            var mirror = DateTime.Now.Date;
+            var reference = DateTime.Now.Date;
             // A failed match gives isData false and both dates at DateTime.MinValue.
             isData = match.Success;
             if (isData)
@@ -50,7 +50,7 @@ namespace WM
                 int.TryParse(match.Groups["endHour"].Value, out var eH);
                 int.TryParse(match.Groups["endMin"].Value, out var eM);
 
-                startDate = getDateTime(sy, sm, sd, sH, sM, 0, mirror);
+                startDate = getDateTime(sy, sm, sd, sH, sM, 0, reference);
                 endDate = getDateTime(ey, em, ed, eH, eM, 0, startDate);
                 undecided = match.Groups["undecided"].Value;
             }
@@ -62,21 +62,21 @@ namespace WM
             }
         }
 
-        public static DateTime getDateTime(int year, int month, int day, int hour, int min, int sec, DateTime mirror)
+        public static DateTime getDateTime(int year, int month, int day, int hour, int min, int sec, DateTime reference)
         {
             // 日付が変わる場合、終了日を開始日と同月にするため
-            if (day <= 0) day = mirror.Day;
+            if (day <= 0) day = reference.Day;
             // Zero or negative parts are taken from the reference date.
-            if (month <= 0) month = mirror.Month;
+            if (month <= 0) month = reference.Month;
             // Month is already positive here, so this only guesses a missing year.
             if (year <= 0 && month != 0)
             {
-                var mirrorDays = mirror.Month - month;
+                var monthDiff = reference.Month - month;
                 // The year is chosen so the month lies within six months of the reference, e.g.
                 // reference December, month 1 gives next year.
-                if (mirrorDays < -6) year = mirror.Year - 1;
-                else if (mirrorDays > 6) year = mirror.Year + 1;
-                else year = mirror.Year; 
+                if (monthDiff < -6) year = reference.Year - 1;
+                else if (monthDiff > 6) year = reference.Year + 1;
+                else year = reference.Year; 
             }
             // Throws when the combined parts form no valid date, such as day 31 borrowed into a
             // 30-day month.

@@ -39,13 +39,13 @@ namespace WM.Tests
         [Fact]
         public void MissingYearAndMonthComeFromTheReferenceDate()
         {
-            var mirror = new DateTime(2026, 12, 20);
-            Assert.Equal(new DateTime(2026, 12, 5, 10, 0, 0), ClPeriodUnit.getDateTime(0, 0, 5, 10, 0, 0, mirror));
-            Assert.Equal(new DateTime(2027, 1, 5), ClPeriodUnit.getDateTime(0, 1, 5, 0, 0, 0, mirror));
-            Assert.Equal(new DateTime(2026, 6, 5), ClPeriodUnit.getDateTime(0, 6, 5, 0, 0, 0, mirror));
+            var reference = new DateTime(2026, 12, 20);
+            Assert.Equal(new DateTime(2026, 12, 5, 10, 0, 0), ClPeriodUnit.getDateTime(0, 0, 5, 10, 0, 0, reference));
+            Assert.Equal(new DateTime(2027, 1, 5), ClPeriodUnit.getDateTime(0, 1, 5, 0, 0, 0, reference));
+            Assert.Equal(new DateTime(2026, 6, 5), ClPeriodUnit.getDateTime(0, 6, 5, 0, 0, 0, reference));
             Assert.Equal(new DateTime(2025, 12, 5), ClPeriodUnit.getDateTime(0, 12, 5, 0, 0, 0, new DateTime(2026, 1, 10)));
-            Assert.Equal(new DateTime(2026, 12, 20, 15, 0, 0), ClPeriodUnit.getDateTime(0, 0, 0, 15, 0, 0, mirror));
-            Assert.Throws<ArgumentOutOfRangeException>(() => ClPeriodUnit.getDateTime(0, 2, 30, 0, 0, 0, mirror));
+            Assert.Equal(new DateTime(2026, 12, 20, 15, 0, 0), ClPeriodUnit.getDateTime(0, 0, 0, 15, 0, 0, reference));
+            Assert.Throws<ArgumentOutOfRangeException>(() => ClPeriodUnit.getDateTime(0, 2, 30, 0, 0, 0, reference));
         }
 
         [Fact]
