@@ -320,10 +320,10 @@ namespace WiiMate
                 // KeyCodes is null, the mouse action is skipped as well.
                 if (lastButton != currButton && def.KeyCodes != null)
                 {
-                    int pos = def.KeyCodes.Length;
+                    int keyCount = def.KeyCodes.Length;
                     if (currButton)
                     {
-						for (int i = 0; i < pos; i++)
+						for (int i = 0; i < keyCount; i++)
                         {
 							sim.Keyboard.KeyDown(def.KeyCodes[i]);
                         }
@@ -384,7 +384,7 @@ namespace WiiMate
                         }
 						// Keys are released in the reverse of their press order, so a modifier
 						// pressed first is released last.
-						for (int i = pos - 1; i >= 0; i--)
+						for (int i = keyCount - 1; i >= 0; i--)
                         {
 							sim.Keyboard.KeyUp(def.KeyCodes[i]);
                         }
